@@ -228,6 +228,9 @@ public class GameMgr
         ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.HidePanel();
         ViewPresenterMono<GameViewPresenter, GameView>.Instance.HidePanel();
         InputSystem.inputSystem.enabled = false;
+        //本局结束 CotinueGame恢复
+        over = true;
+        GamePlay.Instance.gameObject.SetActive(false);
     }
     /// <summary>
     /// 暂停游戏

@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The engine's part: loads the race scene for map N, then reads a line at a time. A number runs that
+/// many frames; "Name Method [arg]" calls that public method on the scene object Name, or on GameMgr.
+/// After each line it prints the views on screen.
+/// </summary>
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        int map = args.Length > 0 ? int.Parse(args[0]) : 0;
+        if (map < 0 || map >= MapManager.Instance.mapList.Count)
+        {
+            Console.WriteLine("There are maps 0 to " + (MapManager.Instance.mapList.Count - 1));
+            return;
+        }
+        RaceScene.Load(map);
+        Console.WriteLine("Map " + map + ": " + MapManager.Instance.currentMap.gameMode);
+        Console.WriteLine(RaceScene.Screen());
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) continue;
+            string arg = words.Length > 2 ? words[2] : null;
+            if (int.TryParse(words[0], out int frames))
+            {
+                for (int i = 0; i < frames; i++) Engine.Frame();
+            }
+            else if (words.Length < 2)
+            {
+                Console.WriteLine("A number of frames, or: Name Method [arg]");
+                continue;
+            }
+            else if (words[0] == "GameMgr")
+            {
+                if (!Engine.Call(GameMgr.Instance, words[1], arg)) Console.WriteLine("GameMgr has no " + words[1]);
+            }
+            else if (GameObject.Find(words[0]) == null)
+            {
+                Console.WriteLine("No object " + words[0] + " on screen");
+            }
+            else
+            {
+                GameObject.Find(words[0]).SendMessage(words[1], arg);
+            }
+            Console.WriteLine("> " + line);
+            Console.WriteLine(RaceScene.Screen());
+        }
+    }
+}

@@ -1,0 +1,8 @@
+public enum GameMode
+{
+    Classics,
+    LimitTime,
+    OneVsOne,
+    TestDrive,
+    WeedOut
+}
