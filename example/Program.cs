@@ -10,8 +10,8 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        int map = args.Length > 0 ? int.Parse(args[0]) : 0;
-        if (map < 0 || map >= MapManager.Instance.mapList.Count)
+        int map = 0;
+        if (args.Length > 0 && !int.TryParse(args[0], out map) || map < 0 || map >= MapManager.Instance.mapList.Count)
         {
             Console.WriteLine("There are maps 0 to " + (MapManager.Instance.mapList.Count - 1));
             return;

@@ -241,14 +241,14 @@ namespace UnityEngine
                 .OrderBy(x => arg != null && x.GetParameters()[0].ParameterType != arg.GetType()).FirstOrDefault();
             if (m == null) return false;
             Type type = arg == null ? null : m.GetParameters()[0].ParameterType;
-            object value = arg == null || type.IsInstanceOfType(arg) ? arg : type.IsEnum ? Enum.Parse(type, (string)arg) : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
             try
             {
+                object value = arg == null || type.IsInstanceOfType(arg) ? arg : type.IsEnum ? Enum.Parse(type, (string)arg) : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
                 m.Invoke(target, arg == null ? null : new[] { value });
             }
-            catch (TargetInvocationException e)
+            catch (Exception e)
             {
-                Debug.LogError(e.InnerException);
+                Debug.LogError((e as TargetInvocationException)?.InnerException ?? e);
             }
             return true;
         }
