@@ -16,7 +16,6 @@ namespace UnityEngine.Purchasing
     public class ProductDefinition
     {
         public string id;
-        public ProductType type;
     }
 
     public class Product
@@ -62,7 +61,7 @@ namespace UnityEngine.Purchasing
 
         public void AddProduct(string id, ProductType type)
         {
-            products.Add(new Product { definition = new ProductDefinition { id = id, type = type } });
+            products.Add(new Product { definition = new ProductDefinition { id = id } });
         }
     }
 
