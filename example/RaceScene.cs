@@ -14,6 +14,7 @@ public static class RaceScene
 
     public static void Load(int map)
     {
+        Engine.LoadScene();
         MapManager.Instance.currentMap = MapManager.Instance.mapList[map];
         views = new List<ViewMono>();
 

@@ -44,13 +44,16 @@ public partial class Ads : MonoBehaviour {
 	public GoogleMobileAds.Api.RewardBasedVideoAd rewardBasedVideo;
 
 	/// <summary>
-	/// Each call builds a new top banner and replaces _bannerView. Any exception from creating or
-	/// loading it is swallowed.
+	/// Each call destroys the previous banner, then builds a new top banner in _bannerView. Any exception
+	/// from creating or loading it is swallowed.
 	/// </summary>
 	public void showAdmob(){
  
 		try {
 			string unitID = BANNERID;
+			if (_bannerView != null) {
+				_bannerView.Destroy ();
+			}
 
 			_bannerView = new BannerView(
 				unitID,
@@ -93,9 +96,13 @@ public partial class Ads : MonoBehaviour {
 
 
 	/// <summary>
-	/// The OnAdLoaded handler is attached to each new interstitial, after LoadAd has been called.
+	/// The previous interstitial is destroyed. The OnAdLoaded handler is attached to each new
+	/// interstitial, after LoadAd has been called.
 	/// </summary>
 	public void loadAdMobInterstitial(){
+			if (interstitial != null) {
+				interstitial.Destroy ();
+			}
 			interstitial = new GoogleMobileAds.Api.InterstitialAd (INTERSID);
 			AdRequest request = new AdRequest.Builder().Build();
 
@@ -106,6 +113,9 @@ public partial class Ads : MonoBehaviour {
 	public static int showAdsCount = 0;
 
 	public void loadAdMobInterstitial2(){
+		if (interstitial2 != null) {
+			interstitial2.Destroy ();
+		}
 		interstitial2 = new GoogleMobileAds.Api.InterstitialAd (INTERSID);
 		AdRequest request = new AdRequest.Builder().Build();
 
@@ -156,6 +166,9 @@ public partial class Ads : MonoBehaviour {
 				UnityAds.unityads.ShowAds ();
 			}
 			ChartboostSDK.Chartboost.cacheInterstitial (ChartboostSDK.CBLocation.Default);
+			if (interstitial0 != null) {
+				interstitial0.Destroy ();
+			}
 			interstitial0 = new GoogleMobileAds.Api.InterstitialAd (INTERSID);
 			AdRequest request = new AdRequest.Builder().Build();
 
@@ -278,6 +291,9 @@ public partial class Ads : MonoBehaviour {
 			loadAdMobInterstitial();
 			return true;
 		} else {
+			if (interstitial0 != null) {
+				interstitial0.Destroy ();
+			}
 			interstitial0 = new GoogleMobileAds.Api.InterstitialAd (INTERSID);
 			AdRequest request = new AdRequest.Builder().Build();
 

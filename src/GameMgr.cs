@@ -104,7 +104,10 @@ public class GameMgr
         safeTime = 0f;
         safeAllTime = 0f;
         safeTimer = 0f;
+        useFullTime = 0f;
+        useFullAllTime = 0f;
         weedOutTimer = 0;
+        mapFrist = false;
         //游戏显示计时
         passTime = MapManager.Instance.currentMap.PassTime;
         //获取所走的点
@@ -219,9 +222,13 @@ public class GameMgr
         //获取游戏星星数量 并显示在结束界面
         CalculateStar();
         CalculateCoins();
-        MapManager.Instance.currentMap.BestMinute = minute;
-        MapManager.Instance.currentMap.BestSecond = second;
-        MapManager.Instance.currentMap.BestMillisecond = millisecond;
+        //没有记录或者比记录快才更新最好成绩
+        if (mapFrist || minute * 60 + second + millisecond < MapManager.Instance.currentMap.BestMinute * 60 + MapManager.Instance.currentMap.BestSecond + MapManager.Instance.currentMap.BestMillisecond)
+        {
+            MapManager.Instance.currentMap.BestMinute = minute;
+            MapManager.Instance.currentMap.BestSecond = second;
+            MapManager.Instance.currentMap.BestMillisecond = millisecond;
+        }
         //由电脑控制
         playerCarControll.AIController = true;
         playerCarControll.GetComponent<RCC_AICarController>().enabled = true;
@@ -523,6 +530,8 @@ public class GameMgr
     /// </summary>
     void CalculateStar()
     {
+        //地图保留最多的星星
+        int bestStar = MapManager.Instance.currentMap.StarNum;
         switch (MapManager.Instance.currentMap.gameMode)
         {
             case GameMode.Classics: ClassicsAndWeedOutStar(); break;
@@ -531,6 +540,7 @@ public class GameMgr
             case GameMode.TestDrive: OneVsOneAndTestDriveStar(); break;
             case GameMode.WeedOut: ClassicsAndWeedOutStar(); break;
         }
+        MapManager.Instance.currentMap.StarNum = Mathf.Max(bestStar, MapManager.Instance.currentMap.StarNum);
         //每次游戏结束判断明星数量是否改变导致解锁调车或者地图
         StarChange();
     }

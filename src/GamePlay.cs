@@ -19,7 +19,11 @@ public class GamePlay : MonoBehaviour
     void Awake()
     {
         Instance = this;
-        new GameMgr();
+        //整个游戏只有一个GameMgr 每局由LoadMaps重置
+        if (GameMgr.Instance == null)
+        {
+            new GameMgr();
+        }
     }
 
     void Start()

@@ -23,6 +23,7 @@ namespace GoogleMobileAds.Api
     {
         readonly string unitId;
         readonly AdPosition position;
+        bool destroyed;
 
         public BannerView(string unitId, AdSize size, AdPosition position)
         {
@@ -32,14 +33,20 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            Engine.Later(() => Debug.Log("AdMob banner " + unitId + " loaded and shown at " + position));
+            Engine.Later(() => { if (!destroyed) Debug.Log("AdMob banner " + unitId + " loaded and shown at " + position); });
+        }
+
+        public void Destroy()
+        {
+            destroyed = true;
+            Debug.Log("AdMob banner " + unitId + " destroyed");
         }
     }
 
     public class InterstitialAd
     {
         readonly string unitId;
-        bool loaded;
+        bool loaded, destroyed;
         public event EventHandler<EventArgs> OnAdLoaded;
 
         public InterstitialAd(string unitId) { this.unitId = unitId; }
@@ -48,6 +55,7 @@ namespace GoogleMobileAds.Api
         {
             Engine.Later(() =>
             {
+                if (destroyed) return;
                 loaded = true;
                 Debug.Log("AdMob interstitial " + unitId + " loaded");
                 OnAdLoaded?.Invoke(this, EventArgs.Empty);
@@ -61,6 +69,12 @@ namespace GoogleMobileAds.Api
             if (!loaded) return;
             loaded = false;
             Debug.Log("AdMob interstitial " + unitId + " shown");
+        }
+
+        public void Destroy()
+        {
+            destroyed = true;
+            loaded = false;
         }
     }
 

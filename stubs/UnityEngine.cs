@@ -128,6 +128,7 @@ namespace UnityEngine
     {
         public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+        public static int Max(int a, int b) => Math.Max(a, b);
         public static float MoveTowards(float current, float target, float maxDelta) =>
             Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
     }
@@ -185,14 +186,20 @@ namespace UnityEngine
         /// <summary>A new launch of the app: no objects, and the SDKs' state gone.</summary>
         public static void Reset()
         {
-            objects.Clear();
-            invokes.Clear();
+            LoadScene();
             nextFrame.Clear();
             time = 0f;
             Time.timeScale = 1f;
             GoogleMobileAds.Api.RewardBasedVideoAd.Instance = new GoogleMobileAds.Api.RewardBasedVideoAd();
             ChartboostSDK.Chartboost.cached = false;
             AndroidJavaClass.pays = false;
+        }
+
+        /// <summary>A new scene: the old scene's objects and their Invokes are gone; the app and the SDKs stay.</summary>
+        public static void LoadScene()
+        {
+            objects.Clear();
+            invokes.Clear();
         }
 
         /// <summary>What an SDK or the Java side answers on the next frame.</summary>

@@ -16,6 +16,7 @@ static class Game
         CarManager.Instance = new CarManager();
         PlayerManager.Instance = new PlayerManager();
         ValvirelHelper.instance = new ValvirelHelper();
+        GameMgr.Instance = null;
         Ads.bFirst = true;
         Ads.showAdsCount = 0;
         Slot("interstitial2", null);

@@ -59,6 +59,29 @@ public class RaceTests
     }
 
     [Fact]
+    public void ASlowerLaterRaceKeepsTheRecordAndStarsAndCountsOnlyItsOwnNitro()
+    {
+        Game.Launch(2);
+        Game.Frames(300);
+        GameMgr.Instance.UseFull();
+        Game.RunUntilOver();
+        Map map = MapManager.Instance.currentMap;
+        var record = (map.BestMinute, map.BestSecond, map.BestMillisecond);
+        Assert.StartsWith(record.BestMinute.ToString("00") + ":" + record.BestSecond.ToString("00"), Game.Text("OverView", "txtTime").text);
+        Assert.NotEqual("0.0", Game.Text("OverView", "txtNosTime").text);
+
+        CarManager.Instance.currentCar.CurrentMaxSpeed = 150f;
+        RaceScene.Load(2);
+        Game.Frames(100);
+        Assert.Equal(record.BestSecond.ToString("00") + ":", Game.Text("GameInfoView", "txtBestSecond").text);
+        Game.RunUntilOver();
+        Assert.Equal("2", Game.Text("OverView", "txtRank").text);
+        Assert.Equal(record, (map.BestMinute, map.BestSecond, map.BestMillisecond));
+        Assert.Equal(3, map.StarNum);
+        Assert.Equal("0.0", Game.Text("OverView", "txtNosTime").text);
+    }
+
+    [Fact]
     public void WeedOutDropsTheLastCarEvery20sUntilThePlayerIsAlone()
     {
         Game.Launch(4);
