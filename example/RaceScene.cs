@@ -31,7 +31,7 @@ public static class RaceScene
             "txtBestMinute", "txtBestSecond", "txtBestMilliSecond", "txtCurrentSpeed", "txtFullTime", "txtFlyTime", "txtSafeTime", "txtLimitTime");
         Child(info, "imgFuel").AddComponent<Image>();
         GameObject weedOut = Child(info, "WeedOutPanel");
-        Child(weedOut, "txtNexteltminationTime").AddComponent<Text>().text = "20";
+        Child(weedOut, "txtNextEliminationTime").AddComponent<Text>().text = "20";
         weedOut.SetActive(false);
         foreach (string hidden in new[] { "txtFullTime", "txtFlyTime", "txtSafeTime", "txtLimitTime" })
         {

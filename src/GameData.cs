@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public static class GameData
 {
     //解锁车辆类别所需星星 下标1到4
-    public static readonly int[] unLcokedStars = { 0, 3, 6, 9, 12 };
+    public static readonly int[] unlockStars = { 0, 3, 6, 9, 12 };
 
     public static List<Map> Maps()
     {

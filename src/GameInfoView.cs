@@ -5,7 +5,7 @@ public class GameInfoView : ViewMono
 {
     [HideInInspector]
     public Text txtLap, txtRank, txtCarsNum, txtMinute, txtSecond, txtMilliSecond, txtBestMinute, txtBestSecond, txtBestMilliSecond,
-        txtCurrentSpeed, txtFullTime, txtFlyTime, txtSafeTime, txtNexteltminationTime;
+        txtCurrentSpeed, txtFullTime, txtFlyTime, txtSafeTime, txtNextEliminationTime;
 
     //氮气
     [HideInInspector]
@@ -27,7 +27,7 @@ public class GameInfoView : ViewMono
         txtFullTime = TextDict["txtFullTime"];
         txtFlyTime = TextDict["txtFlyTime"];
         txtSafeTime = TextDict["txtSafeTime"];
-        txtNexteltminationTime = TextDict["txtNexteltminationTime"];
+        txtNextEliminationTime = TextDict["txtNextEliminationTime"];
         imgFuel = ViewObject.GetComponentsInChildren<Image>(true)[0];
         gameObject.AddComponent<GameInfoViewPresenter>();
     }

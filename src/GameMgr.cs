@@ -19,7 +19,7 @@ public class GameMgr
     //氮气消耗率
     public float decliningrate = 0f;
     //初始发动机转速
-    public float maxEngingeRPM = 0f;
+    public float maxEngineRPM = 0f;
     //镜头到高速时视口
     public float cameraMaxFov = 0f;
     //游戏是否结束
@@ -59,7 +59,7 @@ public class GameMgr
     //分隔符
     private string m = ":";
     //判断时间显示
-    private bool mapFrist = false;
+    private bool mapFirst = false;
 
     //模糊效果
     private RadialBlurEffect2 rbe;
@@ -107,14 +107,14 @@ public class GameMgr
         useFullTime = 0f;
         useFullAllTime = 0f;
         weedOutTimer = 0;
-        mapFrist = false;
+        mapFirst = false;
         //游戏显示计时
         passTime = MapManager.Instance.currentMap.PassTime;
         //获取所走的点
         points = GamePlay.Instance.points[0];
         if (MapManager.Instance.currentMap.BestSecond == 0 && MapManager.Instance.currentMap.BestMillisecond == 0 && MapManager.Instance.currentMap.BestMinute == 0)
         {
-            mapFrist = true;
+            mapFirst = true;
         }
         //物体池
         PoolManager.Instance.InitAllPool();
@@ -143,7 +143,7 @@ public class GameMgr
         else if (MapManager.Instance.currentMap.gameMode == GameMode.WeedOut)
         {
             ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtLap.gameObject.SetActive(false);
-            ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtNexteltminationTime.transform.parent.gameObject.SetActive(true);
+            ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtNextEliminationTime.transform.parent.gameObject.SetActive(true);
         }
         rbe = RCC_Camera.Instance.cam.GetComponent<RadialBlurEffect2>();
 
@@ -163,7 +163,7 @@ public class GameMgr
         playerCarControll.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
         playerCarControll.brakeTorque = CarManager.Instance.currentCar.CurrentBrake;
         playerCarControll.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
-        maxEngingeRPM = playerCarControll.maxEngineRPM;
+        maxEngineRPM = playerCarControll.maxEngineRPM;
         PlayCarHead = playerCarControll.carHead;
         //设置摄像机
         ViewPresenterMono<PauseViewPresenter, PauseView>.Instance.SetController();
@@ -223,7 +223,7 @@ public class GameMgr
         CalculateStar();
         CalculateCoins();
         //没有记录或者比记录快才更新最好成绩
-        if (mapFrist || minute * 60 + second + millisecond < MapManager.Instance.currentMap.BestMinute * 60 + MapManager.Instance.currentMap.BestSecond + MapManager.Instance.currentMap.BestMillisecond)
+        if (mapFirst || minute * 60 + second + millisecond < MapManager.Instance.currentMap.BestMinute * 60 + MapManager.Instance.currentMap.BestSecond + MapManager.Instance.currentMap.BestMillisecond)
         {
             MapManager.Instance.currentMap.BestMinute = minute;
             MapManager.Instance.currentMap.BestSecond = second;
@@ -235,7 +235,7 @@ public class GameMgr
         ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.HidePanel();
         ViewPresenterMono<GameViewPresenter, GameView>.Instance.HidePanel();
         InputSystem.inputSystem.enabled = false;
-        //本局结束 CotinueGame恢复
+        //本局结束 ContinueGame恢复
         over = true;
         GamePlay.Instance.gameObject.SetActive(false);
     }
@@ -266,7 +266,7 @@ public class GameMgr
     /// <summary>
     /// 继续游戏
     /// </summary>
-    public void CotinueGame()
+    public void ContinueGame()
     {
         GamePlay.Instance.gameObject.SetActive(true);
         over = false;
@@ -319,7 +319,7 @@ public class GameMgr
 
                 playerCarControll.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
                 playerCarControll.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
-                playerCarControll.maxEngineRPM = maxEngingeRPM;
+                playerCarControll.maxEngineRPM = maxEngineRPM;
                 RCC_Camera.Instance.speedf = 150;
                 playerCarControll.Flame1.SetActive(false);
                 playerCarControll.Flame2.SetActive(false);
@@ -471,10 +471,10 @@ public class GameMgr
                 if (MapManager.Instance.currentMap.gameMode == GameMode.WeedOut)
                 {
 
-                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtNexteltminationTime.text = (20 - weedOutTimer).ToString();
+                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtNextEliminationTime.text = (20 - weedOutTimer).ToString();
                     if (weedOutTimer == 20)
                     {
-                        WeekOut();
+                        WeedOut();
                         weedOutTimer = 0;
                     }
                 }
@@ -484,19 +484,19 @@ public class GameMgr
                     //一分钟 秒重新计数
                     second = 0;
                     ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMinute.text = (minute.ToString("00") + m);
-                    if (mapFrist)
+                    if (mapFirst)
                     {
                         ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestMinute.text = (minute.ToString("00") + m);
                     }
                 }
                 ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSecond.text = (second.ToString("00") + m);
-                if (mapFrist)
+                if (mapFirst)
                 {
                     ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestSecond.text = (second.ToString("00") + m);
                 }
             }
             ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMilliSecond.text = (millisecond * 100).ToString("00");
-            if (mapFrist)
+            if (mapFirst)
             {
                 ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestMilliSecond.text = (millisecond * 100).ToString("00");
             }
@@ -612,19 +612,19 @@ public class GameMgr
     void StarChange()
     {
         int playerStars = PlayerManager.Instance.Star;
-        if (playerStars >= GameData.unLcokedStars[4] && PlayerManager.Instance.player.ClassicLocked)
+        if (playerStars >= GameData.unlockStars[4] && PlayerManager.Instance.player.ClassicLocked)
         {
             PlayerManager.Instance.player.ClassicLocked = false;
         }
-        else if (playerStars >= GameData.unLcokedStars[3] && PlayerManager.Instance.player.ProfessionalLocked)
+        else if (playerStars >= GameData.unlockStars[3] && PlayerManager.Instance.player.ProfessionalLocked)
         {
             PlayerManager.Instance.player.ProfessionalLocked = false;
         }
-        else if (playerStars >= GameData.unLcokedStars[2] && PlayerManager.Instance.player.ClubLocked)
+        else if (playerStars >= GameData.unlockStars[2] && PlayerManager.Instance.player.ClubLocked)
         {
             PlayerManager.Instance.player.ClubLocked = false;
         }
-        else if (playerStars >= GameData.unLcokedStars[1] && PlayerManager.Instance.player.UrbanLocked)
+        else if (playerStars >= GameData.unlockStars[1] && PlayerManager.Instance.player.UrbanLocked)
         {
             PlayerManager.Instance.player.UrbanLocked = false;
         }
@@ -639,7 +639,7 @@ public class GameMgr
     /// <summary>
     /// 淘汰模式 排名靠后的车辆被淘汰
     /// </summary>
-    public void WeekOut()
+    public void WeedOut()
     {
         int maxRankIndex = 0;
         for (int i = 0; i < cars.Count; i++)

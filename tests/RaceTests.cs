@@ -86,11 +86,11 @@ public class RaceTests
     {
         Game.Launch(4);
         Assert.False(Game.Text("GameInfoView", "txtLap").gameObject.activeInHierarchy);
-        Assert.Equal("20", Game.Text("GameInfoView", "txtNexteltminationTime").text);
-        Assert.True(Game.Text("GameInfoView", "txtNexteltminationTime").gameObject.activeInHierarchy);
+        Assert.Equal("20", Game.Text("GameInfoView", "txtNextEliminationTime").text);
+        Assert.True(Game.Text("GameInfoView", "txtNextEliminationTime").gameObject.activeInHierarchy);
 
         Game.Frames(51);
-        Assert.Equal("19", Game.Text("GameInfoView", "txtNexteltminationTime").text);
+        Assert.Equal("19", Game.Text("GameInfoView", "txtNextEliminationTime").text);
         Game.Frames(960);
         Assert.Equal("/3", Game.Text("GameInfoView", "txtCarsNum").text);
         Assert.Null(GameObject.Find("AICar1"));
@@ -201,7 +201,7 @@ public class RaceTests
         string time = Game.Text("GameInfoView", "txtMilliSecond").text;
         Game.Frames(10);
         Assert.Equal(time, Game.Text("GameInfoView", "txtMilliSecond").text);
-        GameMgr.Instance.CotinueGame();
+        GameMgr.Instance.ContinueGame();
         Game.Frames(10);
         Assert.False(GameMgr.Instance.over);
         Assert.NotEqual(time, Game.Text("GameInfoView", "txtMilliSecond").text);
