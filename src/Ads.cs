@@ -160,8 +160,8 @@ public partial class Ads : MonoBehaviour {
 		} else {
 			if (ChartboostSDK.Chartboost.hasInterstitial (ChartboostSDK.CBLocation.Default)) {
 				ChartboostSDK.Chartboost.showInterstitial (ChartboostSDK.CBLocation.Default);
-				// rV 0 records that Chartboost was shown.
-				rV = 0;
+				// showAdsIndex 0 records that Chartboost was shown.
+				showAdsIndex = 0;
 			} else {
 				UnityAds.unityads.ShowAds ();
 			}
@@ -188,18 +188,18 @@ public partial class Ads : MonoBehaviour {
 
 	}
 
-	public static int rV = -1;
+	public static int showAdsIndex = -1;
 	private static int show3Ads = -1;
 	/// <summary>
 	/// Random.Range(0, 2) returns 0 or 1. Until showAdsCount leaves 0, AdMob (1) is always chosen.
 	/// </summary>
 	public void showAllAds(){
-		rV = UnityEngine.Random.Range (0, 2);
+		showAdsIndex = UnityEngine.Random.Range (0, 2);
 		if (showAdsCount == 0 ) {
-			rV = 1;
+			showAdsIndex = 1;
 		}
 
-		switch (rV) {
+		switch (showAdsIndex) {
 		case 0:
 			showChartboost ();
 			break;
@@ -219,11 +219,11 @@ public partial class Ads : MonoBehaviour {
 	/// showAdsCount stays 0.
 	/// </summary>
 	public int getShowAdsIndex(){
-		rV = UnityEngine.Random.Range (0, 2);
+		showAdsIndex = UnityEngine.Random.Range (0, 2);
 		if (showAdsCount == 0 ) {
-			rV = 1;
+			showAdsIndex = 1;
 		}
-		return rV;
+		return showAdsIndex;
 	}
 	
 	public void ShowAllAdsByIndex(int index){
@@ -242,8 +242,7 @@ public partial class Ads : MonoBehaviour {
 	}
 
 	public void showChartboostTest(){
-		int rf = UnityEngine.Random.Range (0, 2);
-		if (rf == 1) {
+		if (UnityEngine.Random.Range (0, 2) == 1) {
 			ChartboostSDK.Chartboost.showRewardedVideo (ChartboostSDK.CBLocation.Default);
 		} else {
 			ChartboostSDK.Chartboost.showInterstitial (ChartboostSDK.CBLocation.Default);
@@ -265,7 +264,7 @@ public partial class Ads : MonoBehaviour {
 		if (ChartboostSDK.Chartboost.hasInterstitial (ChartboostSDK.CBLocation.Default)) {
 			ChartboostSDK.Chartboost.showInterstitial (ChartboostSDK.CBLocation.Default);
 		}else{
-			rV = 1;
+			showAdsIndex = 1;
 			showAdMobInterstitial ();
 		}
 

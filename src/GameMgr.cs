@@ -47,9 +47,9 @@ public class GameMgr
     //游戏开始倒计时
     private float timer = 1;
     //保留一位小数点
-    private string s = "0.0";
+    private string oneDecimal = "0.0";
     //镜头抖动角度
-    private Vector3 temp2 = Vector3.zero;
+    private Vector3 shakeAngle = Vector3.zero;
     //玩家头部
     public Transform PlayCarHead;
     //用来计算排名的路点
@@ -57,14 +57,14 @@ public class GameMgr
     //存储电脑的list
     public List<RCC_AICarController> cars;
     //分隔符
-    private string m = ":";
+    private string separator = ":";
     //判断时间显示
     private bool mapFirst = false;
 
     //模糊效果
     private RadialBlurEffect2 rbe;
     //控制抖动的变量
-    private float t;
+    private float shakeWeight;
     //玩家排名
     private int rankTemp = 0;
     //玩家已走圈数
@@ -286,11 +286,10 @@ public class GameMgr
             {
                 if (playerCarControll.RearLeftWheelCollider.isGrounded && playerCarControll.CurrentSpeed > 100 && RCC_Camera.Instance.cameraMode == RCC_Camera.CameraMode.TPS)
                 {
-                    t += Time.deltaTime * 2;
-                    t = Mathf.Clamp01(t);
-                    float x = Random.Range(-0.3f * decliningrate, 0.1f * decliningrate) * t;
-                    temp2.x = x;
-                    RCC_Camera.Instance.cam.transform.localEulerAngles = temp2 * playerCarControll.CurrentSpeed / playerCarControll.maxspeed;
+                    shakeWeight += Time.deltaTime * 2;
+                    shakeWeight = Mathf.Clamp01(shakeWeight);
+                    shakeAngle.x = Random.Range(-0.3f * decliningrate, 0.1f * decliningrate) * shakeWeight;
+                    RCC_Camera.Instance.cam.transform.localEulerAngles = shakeAngle * playerCarControll.CurrentSpeed / playerCarControll.maxspeed;
                 }
                 //计算氮气的时间
                 useFullTime += Time.deltaTime;
@@ -306,11 +305,11 @@ public class GameMgr
                     ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.gameObject.SetActive(true);
                 }
                 //显示保留一位小数显示
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.text = useFullTime.ToString(s);
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.text = useFullTime.ToString(oneDecimal);
             }
             else
             {
-                t = 0;
+                shakeWeight = 0;
                 //没有氮气了
                 useFull = false;
                 rbe.enabled = false;
@@ -362,7 +361,7 @@ public class GameMgr
             {
                 ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFlyTime.gameObject.SetActive(true);
             }
-            ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFlyTime.text = flyTime.ToString(s);
+            ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFlyTime.text = flyTime.ToString(oneDecimal);
         }
         else
         {
@@ -390,7 +389,7 @@ public class GameMgr
                 ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSafeTime.gameObject.SetActive(true);
             }
 
-            ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSafeTime.text = safeTime.ToString(s);
+            ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSafeTime.text = safeTime.ToString(oneDecimal);
         }
     }
 
@@ -483,16 +482,16 @@ public class GameMgr
                     minute++;
                     //一分钟 秒重新计数
                     second = 0;
-                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMinute.text = (minute.ToString("00") + m);
+                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMinute.text = (minute.ToString("00") + separator);
                     if (mapFirst)
                     {
-                        ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestMinute.text = (minute.ToString("00") + m);
+                        ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestMinute.text = (minute.ToString("00") + separator);
                     }
                 }
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSecond.text = (second.ToString("00") + m);
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSecond.text = (second.ToString("00") + separator);
                 if (mapFirst)
                 {
-                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestSecond.text = (second.ToString("00") + m);
+                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestSecond.text = (second.ToString("00") + separator);
                 }
             }
             ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMilliSecond.text = (millisecond * 100).ToString("00");

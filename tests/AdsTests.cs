@@ -44,9 +44,9 @@ public class AdsTests
         Ads.ads.showAdMobInterstitial();
         Assert.True(ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.Default));
         Assert.NotNull(Game.Slot<InterstitialAd>("interstitial0"));
-        Ads.rV = -1;
+        Ads.showAdsIndex = -1;
         Ads.ads.showAdMobInterstitial();
-        Assert.Equal(0, Ads.rV);
+        Assert.Equal(0, Ads.showAdsIndex);
         Assert.False(Ads.ads.showAdMobInterstitialOnly());
 
         Game.Frames(1);
