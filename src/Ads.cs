@@ -50,13 +50,12 @@ public partial class Ads : MonoBehaviour {
 	public void showAdmob(){
  
 		try {
-			string unitID = BANNERID;
 			if (_bannerView != null) {
 				_bannerView.Destroy ();
 			}
 
 			_bannerView = new BannerView(
-				unitID,
+				BANNERID,
 				AdSize.Banner,
 				AdPosition.Top
 			);

@@ -586,8 +586,7 @@ public class GameMgr
     /// </summary>
     void LimitTimeStar()
     {
-        float useTime = 0.0f;
-        useTime = minute * 60 + second + millisecond;
+        float useTime = minute * 60 + second + millisecond;
         float resTime = passTime - useTime;
         if (resTime >= 20.0f)
         {
@@ -712,49 +711,49 @@ public class GameMgr
     {
         switch (str)
         {
-            case "100.diamonds":
+            case StoreClass.diamonds100:
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Get 100 Diamonds");
                 PlayerManager.Instance.AddTickets(100);
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateTickets();
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.UpdateCoinsTickets();
                 break;
-            case "210.diamonds":
+            case StoreClass.diamonds210:
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Get 210 Diamonds");
                 PlayerManager.Instance.AddTickets(210);
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateTickets();
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.UpdateCoinsTickets();
                 break;
-            case "340.diamonds":
+            case StoreClass.diamonds340:
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Get 340 Diamonds");
                 PlayerManager.Instance.AddTickets(340);
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateTickets();
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.UpdateCoinsTickets();
                 break;
-            case "600.diamonds":
+            case StoreClass.diamonds600:
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Get 600 Diamonds");
                 PlayerManager.Instance.AddTickets(600);
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateTickets();
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.UpdateCoinsTickets();
                 break;
-            case "950.diamonds":
+            case StoreClass.diamonds950:
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Get 950 Diamonds");
                 PlayerManager.Instance.AddTickets(950);
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateTickets();
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.UpdateCoinsTickets();
                 break;
-            case "2000.diamonds":
+            case StoreClass.diamonds2000:
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Get 2000 Diamonds");
                 PlayerManager.Instance.AddTickets(2000);
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateTickets();
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.UpdateCoinsTickets();
                 break;
-            case "3500.diamonds":
+            case StoreClass.diamonds3500:
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Get 3500 Diamonds");
                 PlayerManager.Instance.AddTickets(3500);
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateTickets();
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.UpdateCoinsTickets();
                 break;
-            case "7500.diamonds":
+            case StoreClass.diamonds7500:
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Get 7500 Diamonds");
                 PlayerManager.Instance.AddTickets(7500);
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateTickets();
