@@ -28,12 +28,12 @@ public static class RaceScene
         }
 
         GameObject info = Panel("GameInfoView", "txtLap", "txtLaps", "txtRank", "txtCarsNum", "txtMinute", "txtSecond", "txtMilliSecond",
-            "txtBestMinute", "txtBestSecond", "txtBestMilliSecond", "txtCurrentSpeed", "txtFullTime", "txtFlyTime", "txtSafeTime", "txtLimitTime");
+            "txtBestMinute", "txtBestSecond", "txtBestMilliSecond", "txtCurrentSpeed", "txtFuelTime", "txtFlyTime", "txtSafeTime", "txtLimitTime");
         Child(info, "imgFuel").AddComponent<Image>();
         GameObject weedOut = Child(info, "WeedOutPanel");
         Child(weedOut, "txtNextEliminationTime").AddComponent<Text>().text = "20";
         weedOut.SetActive(false);
-        foreach (string hidden in new[] { "txtFullTime", "txtFlyTime", "txtSafeTime", "txtLimitTime" })
+        foreach (string hidden in new[] { "txtFuelTime", "txtFlyTime", "txtSafeTime", "txtLimitTime" })
         {
             info.GetComponentsInChildren<Text>(true).First(t => t.name == hidden).gameObject.SetActive(false);
         }

@@ -5,7 +5,7 @@ public class GameInfoView : ViewMono
 {
     [HideInInspector]
     public Text txtLap, txtRank, txtCarsNum, txtMinute, txtSecond, txtMilliSecond, txtBestMinute, txtBestSecond, txtBestMilliSecond,
-        txtCurrentSpeed, txtFullTime, txtFlyTime, txtSafeTime, txtNextEliminationTime;
+        txtCurrentSpeed, txtFuelTime, txtFlyTime, txtSafeTime, txtNextEliminationTime;
 
     //氮气
     [HideInInspector]
@@ -24,7 +24,7 @@ public class GameInfoView : ViewMono
         txtBestSecond = TextDict["txtBestSecond"];
         txtBestMilliSecond = TextDict["txtBestMilliSecond"];
         txtCurrentSpeed = TextDict["txtCurrentSpeed"];
-        txtFullTime = TextDict["txtFullTime"];
+        txtFuelTime = TextDict["txtFuelTime"];
         txtFlyTime = TextDict["txtFlyTime"];
         txtSafeTime = TextDict["txtSafeTime"];
         txtNextEliminationTime = TextDict["txtNextEliminationTime"];

@@ -13,9 +13,9 @@ public class GameMgr
 
     public RCC_AICarController playerAICarControll;
     //是否开启氮气
-    public bool useFull = false;
+    public bool useFuel = false;
     //氮气时间
-    public float fullTime = 0f;
+    public float fuelTime = 0f;
     //氮气消耗率
     public float decliningrate = 0f;
     //初始发动机转速
@@ -36,8 +36,8 @@ public class GameMgr
     private float safeAllTime = 0;
     public float safeTimer = 0;
     //氮气时间
-    private float useFullTime = 0;
-    private float useFullAllTime = 0;
+    private float useFuelTime = 0;
+    private float useFuelAllTime = 0;
     //过关时间
     private float passTime;
     //时间
@@ -104,8 +104,8 @@ public class GameMgr
         safeTime = 0f;
         safeAllTime = 0f;
         safeTimer = 0f;
-        useFullTime = 0f;
-        useFullAllTime = 0f;
+        useFuelTime = 0f;
+        useFuelAllTime = 0f;
         weedOutTimer = 0;
         mapFirst = false;
         //游戏显示计时
@@ -157,9 +157,9 @@ public class GameMgr
         //变成不开始
         menuBack = false;
         start = false;
-        useFull = false;
+        useFuel = false;
         decliningrate = 0f;
-        fullTime = CarManager.Instance.currentCar.CurrentFuel;
+        fuelTime = CarManager.Instance.currentCar.CurrentFuel;
         playerCarControll.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
         playerCarControll.brakeTorque = CarManager.Instance.currentCar.CurrentBrake;
         playerCarControll.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
@@ -174,7 +174,7 @@ public class GameMgr
         //摄像机跟着玩家
         RCC_Camera.Instance.playerCar = playerCarControll.transform;
         //氮气满
-        ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.imgFuel.fillAmount = fullTime / 30f;
+        ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.imgFuel.fillAmount = fuelTime / 30f;
         //一开始油门全开
         playerCarControll.gasInput = 1f;
 
@@ -207,7 +207,7 @@ public class GameMgr
         if (start)
         {
             //玩家车辆状态更新
-            PlayerUseFull();
+            PlayerUseFuel();
             PlayerFly();
             PlayerSafeDrive();
         }
@@ -277,12 +277,12 @@ public class GameMgr
     /// <summary>
     /// 游戏车辆
     /// </summary>
-    void PlayerUseFull()
+    void PlayerUseFuel()
     {
-        if (useFull)
+        if (useFuel)
         {
             //油剩余
-            if (fullTime > 0)
+            if (fuelTime > 0)
             {
                 if (playerCarControll.RearLeftWheelCollider.isGrounded && playerCarControll.CurrentSpeed > 100 && RCC_Camera.Instance.cameraMode == RCC_Camera.CameraMode.TPS)
                 {
@@ -292,26 +292,26 @@ public class GameMgr
                     RCC_Camera.Instance.cam.transform.localEulerAngles = shakeAngle * playerCarControll.CurrentSpeed / playerCarControll.maxspeed;
                 }
                 //计算氮气的时间
-                useFullTime += Time.deltaTime;
-                useFullAllTime += Time.deltaTime;
+                useFuelTime += Time.deltaTime;
+                useFuelAllTime += Time.deltaTime;
                 //氮气逐渐消耗
-                fullTime -= Time.deltaTime * decliningrate * 1.5f;
+                fuelTime -= Time.deltaTime * decliningrate * 1.5f;
                 //显示图片
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.imgFuel.fillAmount = fullTime / 30f;
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.imgFuel.fillAmount = fuelTime / 30f;
                 //摄像机到最大值也会缩小
                 RCC_Camera.Instance.maximumFOV = Mathf.Lerp(RCC_Camera.Instance.maximumFOV, cameraMaxFov, Time.deltaTime * 5f);
-                if (!ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.gameObject.activeSelf)
+                if (!ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFuelTime.gameObject.activeSelf)
                 {
-                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.gameObject.SetActive(true);
+                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFuelTime.gameObject.SetActive(true);
                 }
                 //显示保留一位小数显示
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.text = useFullTime.ToString(oneDecimal);
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFuelTime.text = useFuelTime.ToString(oneDecimal);
             }
             else
             {
                 shakeWeight = 0;
                 //没有氮气了
-                useFull = false;
+                useFuel = false;
                 rbe.enabled = false;
                 //消耗率归零
                 decliningrate = 0f;
@@ -323,8 +323,8 @@ public class GameMgr
                 playerCarControll.Flame1.SetActive(false);
                 playerCarControll.Flame2.SetActive(false);
                 //重置
-                useFullTime = 0;
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.gameObject.SetActive(false);
+                useFuelTime = 0;
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFuelTime.gameObject.SetActive(false);
                 playerCarControll.NOSSound.Stop();
             }
 
@@ -336,10 +336,10 @@ public class GameMgr
             //氮气事件归零
             RCC_Camera.Instance.maximumFOV = Mathf.Lerp(RCC_Camera.Instance.maximumFOV, 70, Time.deltaTime * 5f);
             //开启飘逸速度恢复氮气
-            if (playerCarControll.driftingNow && fullTime < 30f)
+            if (playerCarControll.driftingNow && fuelTime < 30f)
             {
-                fullTime += Time.deltaTime * 2f;
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.imgFuel.fillAmount = fullTime / 30f;
+                fuelTime += Time.deltaTime * 2f;
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.imgFuel.fillAmount = fuelTime / 30f;
             }
         }
         CalculateAndUpdateTime();
@@ -516,8 +516,8 @@ public class GameMgr
             starCoins=star*100,
             flyTime=flyAllTime,
             flyCoins= (int)(flyAllTime * 5f),
-            NosTime=useFullAllTime,
-            NosCoins=(int)useFullAllTime * 5,
+            NosTime=useFuelAllTime,
+            NosCoins=(int)useFuelAllTime * 5,
             safeTime=safeAllTime,
             safeCoins=(int)safeAllTime * 10,
         };
@@ -666,14 +666,14 @@ public class GameMgr
     /// <summary>
     /// 启动氮气车辆瞬间加速
     /// </summary>
-    public void UseFull()
+    public void UseFuel()
     {
-        if (fullTime < 2 )
+        if (fuelTime < 2 )
         {
             return;
         }
 
-        useFull = true;
+        useFuel = true;
         if (SetManager.Instance.Blur)
         {
             rbe.enabled = true;

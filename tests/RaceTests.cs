@@ -63,7 +63,7 @@ public class RaceTests
     {
         Game.Launch(2);
         Game.Frames(300);
-        GameMgr.Instance.UseFull();
+        GameMgr.Instance.UseFuel();
         Game.RunUntilOver();
         Map map = MapManager.Instance.currentMap;
         var record = (map.BestMinute, map.BestSecond, map.BestMillisecond);
@@ -124,33 +124,33 @@ public class RaceTests
         GameMgr mgr = GameMgr.Instance;
         RCC_CarControllerV3 car = mgr.playerCarControll;
         RadialBlurEffect2 blur = RCC_Camera.Instance.cam.GetComponent<RadialBlurEffect2>();
-        mgr.fullTime = 1.9f;
-        mgr.UseFull();
-        Assert.False(mgr.useFull);
+        mgr.fuelTime = 1.9f;
+        mgr.UseFuel();
+        Assert.False(mgr.useFuel);
 
-        mgr.fullTime = 30f;
-        mgr.UseFull();
+        mgr.fuelTime = 30f;
+        mgr.UseFuel();
         Assert.Equal((220f, 8000f, 5000f), (car.maxspeed, car.maxEngineRPM, car.engineTorque));
         Assert.True(car.Flame2.activeSelf && !car.Flame1.activeSelf && blur.enabled && car.NOSSound.isPlaying);
-        mgr.UseFull();
+        mgr.UseFuel();
         Assert.Equal(240f, car.maxspeed);
         Assert.True(car.Flame1.activeSelf);
 
         Game.Frames(100);
-        Assert.True(mgr.fullTime < 30f);
-        Assert.Equal(mgr.fullTime / 30f, ((GameInfoView)Game.View("GameInfoView")).imgFuel.fillAmount);
-        Assert.Equal("2.0", Game.Text("GameInfoView", "txtFullTime").text);
-        Assert.True(Game.Text("GameInfoView", "txtFullTime").gameObject.activeSelf);
+        Assert.True(mgr.fuelTime < 30f);
+        Assert.Equal(mgr.fuelTime / 30f, ((GameInfoView)Game.View("GameInfoView")).imgFuel.fillAmount);
+        Assert.Equal("2.0", Game.Text("GameInfoView", "txtFuelTime").text);
+        Assert.True(Game.Text("GameInfoView", "txtFuelTime").gameObject.activeSelf);
 
         Game.Frames(500);
         Assert.Equal((200f, 7000f, 2000f), (car.maxspeed, car.maxEngineRPM, car.engineTorque));
         Assert.False(car.Flame1.activeSelf || car.Flame2.activeSelf || blur.enabled || car.NOSSound.isPlaying);
-        Assert.False(Game.Text("GameInfoView", "txtFullTime").gameObject.activeSelf);
+        Assert.False(Game.Text("GameInfoView", "txtFuelTime").gameObject.activeSelf);
 
-        float fuel = mgr.fullTime;
+        float fuel = mgr.fuelTime;
         car.driftingNow = true;
         Game.Frames(50);
-        Assert.True(mgr.fullTime > fuel + 1.9f);
+        Assert.True(mgr.fuelTime > fuel + 1.9f);
     }
 
     [Fact]
